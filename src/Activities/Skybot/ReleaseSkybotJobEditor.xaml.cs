@@ -1,0 +1,85 @@
+namespace AutoMate.Plugins.BrareRa.UI.Activities.Skybot
+{
+    using System;
+    using System.Windows;
+    using System.Windows.Controls;
+
+    using AutoMate.Plugins.BrareRa.Activities.Skybot;
+    using AutoMate.Plugins.BrareRa.Binders.Skybot;
+    using AutoMate.Plugins.UI;
+    using AutoMate.Plugins.UI.WPF;
+    using AutoMate.Plugins.UI.WPF.Controls;
+    using AutoMate.Resources.Plugins.BrareRa;
+
+    [ActivityPresentation(Presents = typeof(ReleaseSkybotJobActivity), AutowireBinder = true)]
+    public partial class ReleaseSkybotJobEditor : ActivityPropertyPane
+    {
+        public ReleaseSkybotJobEditor()
+        {
+            InitializeComponent();
+
+            this.ActivityChanged += Editor_ActivityChanged;
+            this.ActivityChanging += Editor_ActivityChanging;
+            this.ActivityValidating += Editor_ActivityValidating;
+        }
+
+        private ReleaseSkybotJobBinder Binder
+        {
+            get { return this.DataContext as ReleaseSkybotJobBinder; }
+            set { this.DataContext = value; }
+        }
+
+        private void Editor_ActivityValidating(Object sender, ActivityValidateEventArgs args)
+        {
+            args.IsValid = false;
+            if (!this.sessionControl.Validate(this)) return;
+            if (!this.Validate(this.txtJobName, !String.IsNullOrEmpty(this.txtJobName.Text), R.ErrorJobNameEmpty)) return;
+            args.IsValid = true;
+        }
+
+        private void Editor_ActivityChanging(Object sender, ActivityChangingEventArgs args)
+        {
+            this.sessionControl.Save();
+            this.Binder.Save(args.Parameters, this);
+        }
+
+        private void Editor_ActivityChanged(Object sender, ActivityChangedEventArgs args)
+        {
+            this.Binder = args.Binder as ReleaseSkybotJobBinder;
+            this.sessionControl.Load();
+            this.expGeneral.IsExpanded = true;
+        }
+
+        private void txtJobName_FileBrowserButtonClicked(Object sender, FileBrowserButtonClickedEventArgs args)
+        {
+            try
+            {
+                Controls.SkybotBrowser dialog = new AutoMate.Plugins.BrareRa.UI.Controls.SkybotBrowser();
+                dialog.Owner = this.ActionWindow;
+                dialog.ActivityPane = this;
+                dialog.FetchData = "Job";
+                dialog.skybotBrowserHandler += new Controls.SkybotBrowser.SkybotBrowserHandler(this.skybotBrowser_skybotBrowserHandler);
+                dialog.skybotBrowserCancel += new Controls.SkybotBrowser.SkybotBrowserCancel(this.skybotBrowser_skybotBrowserCancel);
+                dialog.ShowDialog();
+            }
+            catch (Exception exc)
+            {
+                MessageBox.Show(exc.Message);
+            }
+            finally
+            {
+                args.Handled = true;
+            }
+        }
+
+        private void skybotBrowser_skybotBrowserCancel(Object sender)
+        {
+            (sender as Controls.SkybotBrowser).Close();
+        }
+        
+        private void skybotBrowser_skybotBrowserHandler(String name)
+        {
+            this.txtJobName.Text = name;
+        }
+    }
+}

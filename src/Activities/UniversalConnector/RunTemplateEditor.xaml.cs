@@ -1,0 +1,20 @@
+using System.Windows;
+using System.Windows.Controls;
+using AutoMate.Plugins.BrareRa.Binders.UniversalConnector;
+using AutoMate.Plugins.BrareRa.UC.Activities;
+using AutoMate.Plugins.UI.WPF;
+using AutoMate.Plugins.UI.WPF.Controls;
+using AutoMate.Plugins.UI.WPF.Nodes;
+
+namespace AutoMate.Plugins.BrareRa.UI.Activities.UniversalConnector
+{
+    /// <summary>
+    /// Interaction logic for RunTemplateEditor.xaml
+    /// </summary>
+    public partial class RunTemplateEditor : ActivityPropertyPane
+    {
+        public RunTemplateEditor()
+        {
+        }
+    }
+}

@@ -8,7 +8,6 @@ using AutoMate.Plugins;
 using AutoMate.Plugins.UI;
 using AutoMate.Plugins.UI.WPF;
 using AutoMate.Plugins.UI.WPF.Controls;
-using AutoMate.Plugins.UI.WPF.Expo;
 using AutoMate.Plugins.BrareRa.Binders;
 using AutoMate.Plugins.BrareRa.Actions;
 using AutoMate.Resources.Plugins.BrareRa;

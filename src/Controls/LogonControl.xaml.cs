@@ -6,7 +6,6 @@ using AutoMate.Resources.Plugins.BrareRa;
 using System.Windows.Controls;
 using AutoMate.Plugins.BrareRa.Actions;
 using AutoMate.Plugins.UI.WPF.Controls;
-using AutoMate.Plugins.UI.WPF.Expo;
 using System.Linq;
 using AutoMate.Utilities.v11;
 

@@ -7,7 +7,6 @@ namespace AutoMate.Plugins.BrareRa.UI.Activities.Skybot
     using AutoMate.Plugins.UI.WPF.Controls;
     using AutoMate.Plugins.BrareRa.Activities.Skybot;
     using AutoMate.Plugins.BrareRa.Binders.Skybot;
-    using AutoMate.Plugins.BrareRa.Enums.Skybot;
     using AutoMate.Plugins.BrareRa.UI.Controls;
     using AutoMate.Resources.Plugins.BrareRa;
 

@@ -1,10 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
-using AutoMate.Plugins.BrareRa.Binders.UniversalConnector;
-using AutoMate.Plugins.BrareRa.UC.Activities;
 using AutoMate.Plugins.UI.WPF;
 using AutoMate.Plugins.UI.WPF.Controls;
-using AutoMate.Plugins.UI.WPF.Nodes;
 
 namespace AutoMate.Plugins.BrareRa.UI.Activities.UniversalConnector
 {

@@ -24,7 +24,7 @@ namespace AutoMate.Plugins.BrareRa.UI.Controls
 			SkybotSessionConstruct skybotSession = new SkybotSessionConstruct();
 			skybotSession.IP = p.GetString("IP", false);
 			skybotSession.Port = p.GetString("PORT", false);
-			skybotSession.UserName = p.GetString("USERNAME", false);
+			skybotSession.UserName = p.GetString("UserName", false);
 			skybotSession.Password = GetCredentialValue(p.GetString("Password"), activityPane);
 			skybotSession.UseHttps = p.GetBoolean("UseHttps", false);
 

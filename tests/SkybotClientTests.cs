@@ -102,6 +102,31 @@ namespace AutoMate.Plugins.BrareRa.Tests
 		}
 
 		[Fact]
+		public void AnAnswerThatIsNotAListOfNamesFails()
+		{
+			int port = SchedulerServerFixture.FreePort();
+			using (var notAScheduler = new HttpListener())
+			{
+				notAScheduler.Prefixes.Add("http://127.0.0.1:" + port + "/");
+				notAScheduler.Start();
+				var answered = System.Threading.Tasks.Task.Run(() =>
+				{
+					using (HttpListenerResponse response = notAScheduler.GetContext().Response)
+					{
+						byte[] page = System.Text.Encoding.UTF8.GetBytes("<html>Welcome</html>");
+						response.OutputStream.Write(page, 0, page.Length);
+					}
+				});
+				var session = Session();
+				session.Port = port.ToString();
+
+				var error = Assert.Throws<InvalidOperationException>(() => client.GetListOfJobs(NoFilter, session));
+				Assert.Contains("not a list of names", error.Message);
+				answered.Wait();
+			}
+		}
+
+		[Fact]
 		public void HttpsAgainstAPlainHttpServerFails()
 		{
 			var session = Session();

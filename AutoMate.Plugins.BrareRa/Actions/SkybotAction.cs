@@ -16,7 +16,7 @@ namespace AutoMate.Plugins.BrareRa.Actions
 		/// </summary>
 		public static string GetSkybotConnectionRegistryPath()
 		{
-			return @"Software\AutoMate\Plugins\BrareRa\SkybotConnections\";
+			return @"Software\BrareRa\SchedulerConnections\";
 		}
 	}
 }

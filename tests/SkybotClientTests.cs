@@ -102,7 +102,7 @@ namespace AutoMate.Plugins.BrareRa.Tests
 		}
 
 		[Fact]
-		public void AnAnswerThatIsNotAListOfNamesFails()
+		public async System.Threading.Tasks.Task AnAnswerThatIsNotAListOfNamesFails()
 		{
 			int port = SchedulerServerFixture.FreePort();
 			using (var notAScheduler = new HttpListener())
@@ -122,7 +122,7 @@ namespace AutoMate.Plugins.BrareRa.Tests
 
 				var error = Assert.Throws<InvalidOperationException>(() => client.GetListOfJobs(NoFilter, session));
 				Assert.Contains("not a list of names", error.Message);
-				answered.Wait();
+				await answered;
 			}
 		}
 

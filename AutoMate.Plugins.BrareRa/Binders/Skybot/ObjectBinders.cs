@@ -1,5 +1,4 @@
 using System.Collections.ObjectModel;
-using AutoMate.Plugins.BrareRa.Binders;
 
 namespace AutoMate.Plugins.BrareRa.Binders.Skybot
 {

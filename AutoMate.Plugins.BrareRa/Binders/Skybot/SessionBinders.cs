@@ -1,4 +1,3 @@
-using AutoMate.Plugins.BrareRa.Binders;
 using AutoMate.Utilities.v11;
 
 namespace AutoMate.Plugins.BrareRa.Binders.Skybot

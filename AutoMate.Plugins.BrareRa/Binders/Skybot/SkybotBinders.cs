@@ -1,5 +1,3 @@
-using AutoMate.Plugins.BrareRa.Binders;
-
 namespace AutoMate.Plugins.BrareRa.Binders.Skybot
 {
 	public class DeleteSkybotJobBinder : SkybotNameBinder

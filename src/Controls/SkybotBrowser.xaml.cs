@@ -113,6 +113,7 @@ namespace AutoMate.Plugins.BrareRa.UI.Controls
             }
             rkConnection.SetValue("Height", this.Height);
             rkConnection.SetValue("Width", this.Width);
+            rkConnection.Close();
         }
 
         /// <summary>
@@ -128,6 +129,7 @@ namespace AutoMate.Plugins.BrareRa.UI.Controls
             }
             object height = rkConnection.GetValue("Height");
             object width = rkConnection.GetValue("Width");
+            rkConnection.Close();
 
             if (height != null && width != null)
             {
@@ -160,6 +162,7 @@ namespace AutoMate.Plugins.BrareRa.UI.Controls
             {
                 cboConnections.Items.Add(subKeyName);
             }
+            rkConnection.Close();
         }
 
         public void SendSkybotBrowserData(string name)
@@ -214,6 +217,7 @@ namespace AutoMate.Plugins.BrareRa.UI.Controls
                 tagline = (String)rkConnection.GetValue("Tagline");
             else
                 tagline = String.Empty;
+            rkConnection.Close();
 
             if (!string.IsNullOrWhiteSpace(tagline))
                 tagline = ActivityPane.Decrypt(tagline);
@@ -238,6 +242,7 @@ namespace AutoMate.Plugins.BrareRa.UI.Controls
                 tagline = ActivityPane.Encrypt(tagline);
 
             rkConnection.SetValue("Tagline", tagline);
+            rkConnection.Close();
         }
 
         private void ChangeButtonState(bool enabled)
@@ -503,6 +508,7 @@ namespace AutoMate.Plugins.BrareRa.UI.Controls
             RegistryKey rkConnection = Registry.CurrentUser.OpenSubKey(InfoManager.GetSkybotConnectionRegistryPath() + cboConnections.Text);
             if (rkConnection != null)
             {
+                rkConnection.Close();
                 Registry.CurrentUser.DeleteSubKeyTree(InfoManager.GetSkybotConnectionRegistryPath() + cboConnections.Text);
             }
 

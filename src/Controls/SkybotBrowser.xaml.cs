@@ -97,14 +97,14 @@ namespace AutoMate.Plugins.BrareRa.UI.Controls
             GetSiteNames();
             if (cboConnections.Items.Count > 0)
                 cboConnections.SelectedIndex = 0;
-            SetHeightAndWidth();
+            RestoreHeightAndWidth();
         }
 
         /// <summary>
         /// Writes the current Height and Width to the connections key, opened writable and created
         /// if absent. Called from Window_Closing.
         /// </summary>
-        private void GetHeightAndWidth()
+        private void SaveHeightAndWidth()
         {
             RegistryKey rkConnection = Registry.CurrentUser.OpenSubKey(InfoManager.GetSkybotConnectionRegistryPath(), true);
             if (rkConnection == null)
@@ -120,7 +120,7 @@ namespace AutoMate.Plugins.BrareRa.UI.Controls
         /// Restores the size saved at the last close. Both values must be present; the doubles were
         /// stored as text and are parsed back, e.g. "612.5" becomes 612.5.
         /// </summary>
-        private void SetHeightAndWidth()
+        private void RestoreHeightAndWidth()
         {
             RegistryKey rkConnection = Registry.CurrentUser.OpenSubKey(InfoManager.GetSkybotConnectionRegistryPath());
             if (rkConnection == null)
@@ -133,10 +133,8 @@ namespace AutoMate.Plugins.BrareRa.UI.Controls
 
             if (height != null && width != null)
             {
-                double h = Convert.ToDouble(height.ToString());
-                double w = Convert.ToDouble(width.ToString());
-                this.Height = h;
-                this.Width = w;
+                this.Height = Convert.ToDouble(height.ToString());
+                this.Width = Convert.ToDouble(width.ToString());
             }
         }
 
@@ -355,7 +353,7 @@ namespace AutoMate.Plugins.BrareRa.UI.Controls
         /// </summary>
         private void Window_Closing(object sender, CancelEventArgs e)
         {
-            GetHeightAndWidth();
+            SaveHeightAndWidth();
         }
 
         private void skybotNameList_SelectionChanged(object sender, SelectionChangedEventArgs e)
@@ -408,8 +406,7 @@ namespace AutoMate.Plugins.BrareRa.UI.Controls
                     string tagline = GetSkybotTagline();
                     if (!string.IsNullOrEmpty(tagline))
                     {
-                        var tempAML = AmPluginComponent.CreateParam(tagline);
-                        skybotSession = Utilities.GetSkybotSession(tempAML,ActivityPane);
+                        skybotSession = Utilities.GetSkybotSession(AmPluginComponent.CreateParam(tagline), ActivityPane);
                     }
 
                     if (FetchData.Equals("Job"))

@@ -68,7 +68,7 @@ namespace AutoMate.Plugins.BrareRa.UI.Activities.Skybot
             try
             {
                 SkybotBrowser dlg = new SkybotBrowser();
-                dlg.Owner = (Window)base.ActionWindow;
+                dlg.Owner = base.ActionWindow;
                 dlg.ActivityPane = this;
                 dlg.FetchData = "NotificationList";
                 dlg.skybotBrowserHandler += new Controls.SkybotBrowser.SkybotBrowserHandler(skybotBrowser_skybotBrowserHandler);

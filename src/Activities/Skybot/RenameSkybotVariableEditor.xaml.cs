@@ -55,7 +55,7 @@ namespace AutoMate.Plugins.BrareRa.UI.Activities.Skybot
             try
             {
                 SkybotBrowser skybotBrowser = new SkybotBrowser();
-                skybotBrowser.Owner = (Window)ActionWindow;
+                skybotBrowser.Owner = ActionWindow;
                 skybotBrowser.ActivityPane = this;
                 skybotBrowser.FetchData = "Variable";
                 skybotBrowser.skybotBrowserHandler += new SkybotBrowser.SkybotBrowserHandler(skybotBrowser_skybotBrowserHandler);

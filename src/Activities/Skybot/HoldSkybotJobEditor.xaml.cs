@@ -81,13 +81,13 @@ namespace AutoMate.Plugins.BrareRa.UI.Activities.Skybot
             try
             {
                 //Show the file browser.
-                var items = new AutoMate.Plugins.BrareRa.UI.Controls.SkybotBrowser();
-                items.Owner = ActionWindow;
-                items.ActivityPane = this;
-                items.FetchData = "Job";
-                items.skybotBrowserHandler += new Controls.SkybotBrowser.SkybotBrowserHandler(skybotBrowser_skybotBrowserHandler);
-                items.skybotBrowserCancel += new Controls.SkybotBrowser.SkybotBrowserCancel(skybotBrowser_skybotBrowserCancel);
-                items.ShowDialog();
+                var skybotBrowser = new AutoMate.Plugins.BrareRa.UI.Controls.SkybotBrowser();
+                skybotBrowser.Owner = ActionWindow;
+                skybotBrowser.ActivityPane = this;
+                skybotBrowser.FetchData = "Job";
+                skybotBrowser.skybotBrowserHandler += new Controls.SkybotBrowser.SkybotBrowserHandler(skybotBrowser_skybotBrowserHandler);
+                skybotBrowser.skybotBrowserCancel += new Controls.SkybotBrowser.SkybotBrowserCancel(skybotBrowser_skybotBrowserCancel);
+                skybotBrowser.ShowDialog();
             }
             catch (Exception e)
             {

@@ -49,7 +49,7 @@ namespace AutoMate.Plugins.BrareRa.UI.Activities.Skybot
         {
             args.IsValid = false;
 
-            if (!Validate(cmbExcelSession, !string.IsNullOrEmpty(cmbExcelSession.Text),
+            if (!Validate(cmbSession, !string.IsNullOrEmpty(cmbSession.Text),
                 R.ErrorSessionEmpty)) return;
 
             args.IsValid = true;

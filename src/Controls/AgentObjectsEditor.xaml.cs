@@ -57,7 +57,7 @@ namespace AutoMate.Plugins.BrareRa.UI.Controls
                 DependencyObject parent = this.Parent;
                 while (parent != null && !(parent is ActivityPropertyPane))
                 {
-                    parent = LogicalTreeHelper.GetParent(parent) as DependencyObject;
+                    parent = LogicalTreeHelper.GetParent(parent);
                 }
 
                 return parent as ActivityPropertyPane;
@@ -68,11 +68,11 @@ namespace AutoMate.Plugins.BrareRa.UI.Controls
         {
             if (param != null)
             {
-                var tmpvar = new AgentParametersBinder();
-                tmpvar.VariableNames = param.VariableNames;
-                tmpvar.VariableValues = param.VariableValues;
+                var binder = new AgentParametersBinder();
+                binder.VariableNames = param.VariableNames;
+                binder.VariableValues = param.VariableValues;
 
-                var editor = new AgentParametersEditor { Owner = Window.GetWindow(this), Editor = Editor, Binder = Binder, Param = tmpvar };
+                var editor = new AgentParametersEditor { Owner = Window.GetWindow(this), Editor = Editor, Binder = Binder, Param = binder };
                 var result = editor.ShowDialog();
                 if (result == true && editor.Param != null)
                 {//changed, so remove & replace

@@ -38,11 +38,11 @@ namespace AutoMate.Plugins.BrareRa.UI.Controls
 		/// </summary>
 		public void ClearPlainValidation(Control control)
 		{
-			var controlTooTip = (ToolTip)control.ToolTip;
-			if( controlTooTip != null )
+			var controlToolTip = (ToolTip)control.ToolTip;
+			if( controlToolTip != null )
 			{
-				controlTooTip.Visibility = Visibility.Collapsed;
-				controlTooTip.IsOpen = false;
+				controlToolTip.Visibility = Visibility.Collapsed;
+				controlToolTip.IsOpen = false;
 			}
 			control.Style = null;
 		}
@@ -69,13 +69,13 @@ namespace AutoMate.Plugins.BrareRa.UI.Controls
 		{
 			get
 			{
-				DependencyObject mie = Parent;
-				while( ( mie != null ) && ( mie as ActivityPropertyPane == null ) )
+				DependencyObject parent = Parent;
+				while( ( parent != null ) && ( parent as ActivityPropertyPane == null ) )
 				{
-					mie = LogicalTreeHelper.GetParent(mie);
+					parent = LogicalTreeHelper.GetParent(parent);
 				}
 
-				return mie as ActivityPropertyPane;
+				return parent as ActivityPropertyPane;
 			}
 		}
 

@@ -53,7 +53,7 @@ namespace AutoMate.Plugins.BrareRa.UI.Controls
             return false;
         }
 
-        public new bool Validate()
+        public bool Validate()
         {
             if (!Validate(txtVarValue, !string.IsNullOrWhiteSpace(txtVarValue.Text), R.ErrorValueEmpty)) { return false; }
 

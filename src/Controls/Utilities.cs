@@ -38,7 +38,7 @@ namespace AutoMate.Plugins.BrareRa.UI.Controls
 			if (proxy.Type == Binders.ProxyType.Custom)
 			{
 				proxy.Server = p.GetString("PROXYSERVER", false);
-				proxy.Port = p.GetInt("PROXYPORT", Convert.ToInt32("808"));
+				proxy.Port = p.GetInt("PROXYPORT", 808);
 				// Proxy credentials are read only when both keys are stored; otherwise Username
 				// and Password stay unset.
 				if (p.Has("PROXYUSERNAME") && p.Has("PROXYPASSWORD"))
